@@ -48,8 +48,8 @@ public class UI_Game : MonoBehaviour {
     public void Turn()
     {
        
-       // -1 shows one turn marker; any other value shows the other, since Move always equals move.
-       if(move == -1)
+       // 1 shows the red marker; any other value shows the yellow one, since Move always equals move.
+       if(move == 1)
         {
             redsTurn.SetActive(true);
             yellowsTurn.SetActive(false);
