@@ -17,6 +17,7 @@ namespace UnityEngine
         /// </summary>
         internal static void Step()
         {
+            Collider[] triggers = Object.FindObjectsOfType<Collider>().Where(c => c.isTrigger).ToArray();
             foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
             {
                 if (body.useGravity)
@@ -24,7 +25,7 @@ namespace UnityEngine
                     body.transform.position.y -= 0.25f;
                 }
                 Collider other = body.GetComponent<Collider>();
-                foreach (Collider trigger in Object.FindObjectsOfType<Collider>().Where(c => c.isTrigger))
+                foreach (Collider trigger in triggers)
                 {
                     Vector3 a = body.transform.position;
                     Vector3 b = trigger.transform.position;
