@@ -18,11 +18,11 @@ namespace UnityEngine
         private static string pendingLevel;
 
         /// <summary>
-        /// Loads the scene at the end of the frame; of several calls in one frame the first wins.
+        /// Loads the scene at the end of the frame; of several calls in one frame the last wins.
         /// </summary>
         public static void LoadLevel(string name)
         {
-            pendingLevel = pendingLevel ?? name;
+            pendingLevel = name;
         }
 
         /// <summary>
