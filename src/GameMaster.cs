@@ -37,9 +37,11 @@ public class GameMaster : MonoBehaviour {
 	void Update ()
     {
         // Both checks run every frame, so a win or full board loads its scene as soon as it
-        // appears.
-        CheckWin();
-        CheckTied();
+        // appears; a win found on a full board loads Win alone.
+        if (!CheckWin())
+        {
+            CheckTied();
+        }
 	}
 
     public void BackMenue()
@@ -79,7 +81,7 @@ public class GameMaster : MonoBehaviour {
     /// Each direction check is guarded so the three further cells it reads stay inside 7x6; for
     /// example, at i = 3 a rightward run reads columns 4, 5 and 6.
     /// </summary>
-    public void CheckWin()
+    public bool CheckWin()
     {
         bool won = false;
 
@@ -130,10 +132,12 @@ public class GameMaster : MonoBehaviour {
                     if (won)
                     {
                         Application.LoadLevel("Win");
+                        return true;
                     }
                 }
             }
         }
+        return false;
     }
 
     /// <summary>

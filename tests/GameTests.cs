@@ -98,6 +98,8 @@ public class GameTests
     [Theory]
     [InlineData("1122334", "yellow")]
     [InlineData("71726354", "red")]
+    // The last coin makes four and fills the top row.
+    [InlineData("133113311361244224422442577557755775666663", "red")]
     public void FourInARowLoadsWinWithTheWinnersImage(string columns, string winner)
     {
         Assert.Equal("Win\nshown: img_Winner (" + winner + ")\nlistener: on", Game(columns));
