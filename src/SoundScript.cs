@@ -39,10 +39,18 @@ public class SoundScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Keeps the whole object alive when scenes change, so the setting persists.
+    /// Keeps the whole object alive when scenes change, so the setting persists; a new menu's
+    /// sound object replaces the kept one, as the menu's label starts on again.
     /// </summary>
     void Awake()
     {
+        foreach (SoundScript kept in FindObjectsOfType<SoundScript>())
+        {
+            if (kept != this)
+            {
+                Destroy(kept.gameObject);
+            }
+        }
         DontDestroyOnLoad(this);
     }
 }

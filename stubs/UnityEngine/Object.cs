@@ -38,6 +38,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Takes the object out of the scene.
+        /// </summary>
+        public static void Destroy(GameObject target)
+        {
+            GameObject.scene.Remove(target);
+        }
+
+        /// <summary>
         /// The components of type T on the scene's active objects.
         /// </summary>
         public static T[] FindObjectsOfType<T>() where T : Component
