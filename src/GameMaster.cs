@@ -100,11 +100,11 @@ public class GameMaster : MonoBehaviour {
                     }
                     if (j > 2 && i < 4 && !won)
                     {
-                        won = CheckDigoonalDifferentDirection(i, j, field[i, j], 1);
+                        won = CheckDiagonalDifferentDirection(i, j, field[i, j], 1);
                     }
                     if (j < 3 && i > 2 && !won)
                     {
-                        won = CheckDigoonalDifferentDirection(i, j, field[i, j], -1);
+                        won = CheckDiagonalDifferentDirection(i, j, field[i, j], -1);
                     }
                     if (j < 3 && !won)
                     {
@@ -165,7 +165,7 @@ public class GameMaster : MonoBehaviour {
     /// <summary>
     /// Moves x by positivX and y the opposite way, covering the other diagonal.
     /// </summary>
-    public bool CheckDigoonalDifferentDirection(int x, int y, int coin, int positivX)
+    public bool CheckDiagonalDifferentDirection(int x, int y, int coin, int positivX)
     {
         bool won = true;
         int negativeY = positivX * -1;
