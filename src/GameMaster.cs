@@ -186,13 +186,13 @@ public class GameMaster : MonoBehaviour {
     {
         bool won = true;
         int count = 0;
-        int scale = x + direction;
+        int column = x + direction;
 
         while (count < 3 && won != false)
         {
-            won = field[scale, y] == coin;
+            won = field[column, y] == coin;
             count += 1;
-            scale += direction;
+            column += direction;
         }
         return won;
     }
@@ -204,13 +204,13 @@ public class GameMaster : MonoBehaviour {
     {
         bool won = true;
         int count = 0;
-        int scale = y + direction;
+        int row = y + direction;
 
         while (count < 3 && won != false)
         {
-            won = field[x, scale] == coin;
+            won = field[x, row] == coin;
             count += 1;
-            scale += direction;
+            row += direction;
         }
         return won;
     }
