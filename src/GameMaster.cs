@@ -61,7 +61,7 @@ public class GameMaster : MonoBehaviour {
     {
         bool tied = true;
 
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < fieldWidth; i++)
         {
             if(field[i,0] == 0)
             {
@@ -148,7 +148,6 @@ public class GameMaster : MonoBehaviour {
     {
         bool won = true;
         int count = 0;
-        int scale = 0;
 
         while(count < 3 && won != false)
         {
@@ -157,7 +156,6 @@ public class GameMaster : MonoBehaviour {
 
             won = field[x, y] == coin;
             count+= 1;
-            scale += 1;
         }
         return won;
     }
