@@ -14,10 +14,8 @@ public class UI_Win : MonoBehaviour {
             // while move was 1, the red coin.
             if (UI_Game.Move == -1)
             {
-                {
-                    print("RedWins");
-                    gameObject.GetComponent<Image>().sprite = red;
-                }
+                print("RedWins");
+                gameObject.GetComponent<Image>().sprite = red;
             }else if (UI_Game.Move == 1)
             {
                 print("YellowWins");
