@@ -77,11 +77,11 @@ public class UI_Game : MonoBehaviour {
                 // current value before the turn flips.
                 if (move == 1)
                 {
-                    newCoin = (GameObject)Instantiate(redCoin, coinPosition, coinRotation);
+                    newCoin = Instantiate(redCoin, coinPosition, coinRotation);
                 }
                 else if (move == -1)
                 {
-                    newCoin = (GameObject)Instantiate(yellowCoin, coinPosition, coinRotation);
+                    newCoin = Instantiate(yellowCoin, coinPosition, coinRotation);
                 }
 
                 newCoin.GetComponent<Coin>().master = gameMaster;
