@@ -26,7 +26,7 @@ public class UI_Game : MonoBehaviour {
 
     void Awake () {
         coinRotation = Quaternion.Euler(0, 90, 0);
-    coinPosition = new Vector3(this.transform.position.x, 3.5f, 0.5f);
+        coinPosition = new Vector3(this.transform.position.x, 3.5f, 0.5f);
 
         redsTurn = GameObject.Find("RedsTurn");
         yellowsTurn = GameObject.Find("YellowsTurn");
@@ -48,13 +48,13 @@ public class UI_Game : MonoBehaviour {
     public void Turn()
     {
        
-       // 1 shows the red marker; any other value shows the yellow one, since Move always equals move.
+       // 1 shows the red marker; any other value shows the yellow one.
        if(move == 1)
         {
             redsTurn.SetActive(true);
             yellowsTurn.SetActive(false);
             
-        } else if(move == Move)
+        } else
         {
             yellowsTurn.SetActive(true);
             redsTurn.SetActive(false);
