@@ -36,8 +36,8 @@ public class GameMaster : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        // Both checks run every frame, so a win or full board loads its scene as soon as it
-        // appears; a win found on a full board loads Win alone.
+        // Checked every frame, so a win or full board loads its scene as soon as it appears; the
+        // tie is checked only when there is no win, so a win on a full board loads Win.
         if (!CheckWin())
         {
             CheckTied();
